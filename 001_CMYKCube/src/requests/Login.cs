@@ -1,0 +1,8 @@
+namespace CMYKCube.requests
+{
+    public class Login
+    {
+        public string id;
+        public string password;
+    }
+}

@@ -1,0 +1,7 @@
+namespace CMYKCube.responses
+{
+    public class Login
+    {
+        public string accessToken;
+    }
+}
