@@ -5,7 +5,8 @@ namespace CMYKCube
     public class Constants
     {
         public static string ConfigPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\CMYKCube";
-        public static string Host = "https://api-server.example/api";
+        public static string Host = Environment.GetEnvironmentVariable("CMYKCUBE_HOST") ?? "https://api-server.example/api";
+        public static string UpdateHost = Environment.GetEnvironmentVariable("CMYKCUBE_UPDATE_HOST") ?? "https://update-server.example";
         public static string AppVersion = "";
     }
 }

@@ -135,7 +135,7 @@ namespace CMYKCube
             {
                 WebClient client = new WebClient();
                 client.Encoding = Encoding.UTF8;
-                client.DownloadFile(new Uri("https://update-server.example/update/updater"), Application.StartupPath + @"\Updater.exe");
+                client.DownloadFile(new Uri(Constants.UpdateHost + "/update/updater"), Application.StartupPath + @"\Updater.exe");
             }
             catch(Exception e)
             {
@@ -163,7 +163,7 @@ namespace CMYKCube
             }
 
             WebClient client = new WebClient();
-            string version = client.DownloadString("https://update-server.example/update/version");
+            string version = client.DownloadString(Constants.UpdateHost + "/update/version");
             try
             {
                 Constants.AppVersion = File.ReadAllText(Constants.ConfigPath + @"\version.txt");

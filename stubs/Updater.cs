@@ -1,0 +1,14 @@
+// Stand-in for Updater.exe, which the update server serves and CMYK Cube starts when its version
+// differs from the server's (the real updater can't be had here). It only says that it ran.
+using System;
+using System.IO;
+
+class Updater
+{
+	static void Main()
+	{
+		string message = "Updater.exe stand-in ran";
+		Console.WriteLine(message);
+		File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "updater.log"), message + Environment.NewLine);
+	}
+}
