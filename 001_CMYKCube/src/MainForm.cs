@@ -122,7 +122,7 @@ namespace CMYKCube
 			{
 				string partnerId = conf.partnerId;
 				string customerId = conf.customerId;
-				string url = Constants.Host + "/monitoring/printers?customerId=" + customerId + "&filterState=Y&hasOid=Y&limit=999";
+				string url = Constants.Host + "/monitoring/printers?customerId=" + WebUtility.UrlEncode(customerId) + "&filterState=Y&hasOid=Y&limit=999";
 				string response = HttpUtil.Get(url);
 				File.WriteAllText(Constants.ConfigPath + @"\collect.json", response);
 
@@ -170,7 +170,7 @@ namespace CMYKCube
 					List<MonitoringPrinter> list = JsonConvert.DeserializeObject<List<MonitoringPrinter>>(result);
 					if (list != null)
 					{
-						string url = Constants.Host + "/monitoring/printers?customerId=" + conf.customerId + "&limit=9999";
+						string url = Constants.Host + "/monitoring/printers?customerId=" + WebUtility.UrlEncode(conf.customerId) + "&limit=9999";
 						string response = HttpUtil.Get(url);
 						List<MonitoringPrinter> serverList = JsonConvert.DeserializeObject<List<MonitoringPrinter>>(response);
 						if (serverList != null)
@@ -402,7 +402,7 @@ namespace CMYKCube
 			{
 				CustomerSettingForm dlg = new CustomerSettingForm();
 				dlg.ShowDialog();
-				Config conf = Config.Load();
+				conf = Config.Load();
 
 				if (conf.customerId == "" || conf.customerId == conf.partnerId + "+")
 				{

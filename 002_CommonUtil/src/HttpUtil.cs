@@ -28,13 +28,13 @@ public class HttpUtil
         var req = (HttpWebRequest)WebRequest.Create(uri);
         req.Method = method;
 
-        // Default headers are static and shared by every call. Headers.Add appends rather than
-        // replaces, so a per-call header with the same name is sent alongside the default.
+        // Default headers are static and shared by every call. A per-call header with the same
+        // name replaces the default for this request.
         foreach (var h in DefaultHeader.Keys)
             req.Headers.Add(h, DefaultHeader[h]);
         if (headers != null)
             foreach (var h in headers.Keys)
-                req.Headers.Add(h, headers[h]);
+                req.Headers[h] = headers[h];
         // A null value sends no body and no Content-Type.
         if (value != null)
         {
@@ -54,9 +54,8 @@ public class HttpUtil
             var res = (HttpWebResponse)req.GetResponse();
             using (var dataStream = new StreamReader(res.GetResponseStream()))
                 str = dataStream.ReadToEnd();
-            // Only 200 counts as success, so a 201 or 204 also raises HttpException, carrying
-            // whatever body was read.
-            if (res.StatusCode != HttpStatusCode.OK)
+            // Every 2xx counts as success; any other status raises HttpException with the body read.
+            if ((int)res.StatusCode < 200 || (int)res.StatusCode > 299)
             {
                 throw new HttpException(res.StatusCode, str); 
             }

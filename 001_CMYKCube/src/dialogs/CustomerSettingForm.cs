@@ -17,7 +17,7 @@ namespace CMYKCube.dialogs
 		private void CustomerSettingForm_Load(object sender, EventArgs e)
 		{
 			Config conf = Config.Load();
-			string response = HttpUtil.Get(Constants.Host + "/customers?partnerId=" + conf.partnerId);
+			string response = HttpUtil.Get(Constants.Host + "/customers?partnerId=" + System.Net.WebUtility.UrlEncode(conf.partnerId));
 			List<User> customers = JsonConvert.DeserializeObject<List<User>>(response);
 
 			foreach (User customer in customers)
