@@ -9,6 +9,8 @@ class Updater
 	{
 		string message = "Updater.exe stand-in ran";
 		Console.WriteLine(message);
-		File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "updater.log"), message + Environment.NewLine);
+		// The program starts it by a path with a backslash: the folder is what stands before the last one.
+		string location = typeof(Updater).Assembly.Location.Replace('\\', '/');
+		File.AppendAllText(Path.Combine(Path.GetDirectoryName(location), "updater.log"), message + Environment.NewLine);
 	}
 }
