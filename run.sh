@@ -11,7 +11,8 @@ if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
-export MONO_IOMAP=all
+# Mono reads and writes the config in the locale's encoding, which must hold Korean.
+export MONO_IOMAP=all LC_ALL=C.UTF-8
 mcs -nologo -out:stubs/Updater.exe stubs/Updater.cs
 
 case "${1:-test}" in

@@ -13,8 +13,9 @@ using Xunit;
 namespace CMYKCube.Tests
 {
 	// The jobs of the main window, through its own handlers and workers, against the stand-in server.
+	// The workers that a test starts sleep on till the process ends.
 	[Collection("stubs")]
-	public class JobTests : IDisposable
+	public class JobTests
 	{
 		readonly Stubs stubs;
 		MainForm main;
@@ -24,17 +25,6 @@ namespace CMYKCube.Tests
 			this.stubs = stubs;
 			File.Delete(Path.Combine(Constants.ConfigPath, "config.json"));
 			stubs.ClearPrinted();
-		}
-
-		public void Dispose()
-		{
-			if (main == null)
-				return;
-			Application.DoEvents();
-			Thread.Sleep(300);
-			foreach (string worker in new[] { "thScan", "thCollect", "thVersion" })
-				Reflect.Field<Thread>(main, worker)?.Abort();
-			main.Dispose();
 		}
 
 		static LoginForm SignIn(string password = "pass1")
