@@ -53,15 +53,16 @@ namespace CMYKCube.Tests
 				}
 		}
 
-		// The first line the server printed since the last call that holds the text; pumps the form loop meanwhile.
+		// The first line holding the text that the server printed since ClearPrinted.
 		public string WaitFor(string text)
 		{
 			return Until(() => { lock (printed) return printed.FirstOrDefault(l => l.Contains(text)); });
 		}
 
-		public static T Until<T>(Func<T> found, int seconds = 20)
+		// Pumps the form loop until found gives a value other than null or false, for 20 seconds at most.
+		public static T Until<T>(Func<T> found)
 		{
-			for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < seconds; Thread.Sleep(20))
+			for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < 20; Thread.Sleep(20))
 			{
 				Application.DoEvents();
 				T value = found();

@@ -136,6 +136,28 @@ namespace CMYKCube.Tests
 		}
 
 		[Fact]
+		public void Cancelled_scan_and_manual_add_dialogs_change_nothing()
+		{
+			Main("partner1+cancel", "10.0.0.1", "10.0.0.20");
+			using (var person = new Person(("ScanForm", Cancel), ("ManualAddForm", Cancel)))
+			{
+				Reflect.Click(main, "btnScan_Click");
+				Reflect.Click(main, "btnManual_Click");
+				Assert.Empty(person.Said);
+			}
+
+			Assert.Equal("10.0.0.1", Config.Load().ipStart);
+			Assert.Null(Reflect.Field<Thread>(main, "thScan"));
+			Assert.Empty(Printers("partner1+cancel"));
+		}
+
+		static void Cancel(Form form)
+		{
+			Reflect.SetText(form, form is dialogs.ScanForm ? "txtIpStart" : "txtIp", "10.0.0.99");
+			Reflect.Field<Button>(form, "btnCancel").PerformClick();
+		}
+
+		[Fact]
 		public void Customer_setting_asks_again_for_an_empty_customer_and_the_running_jobs_take_the_new_one()
 		{
 			Main("partner1+c002");
