@@ -32,11 +32,7 @@ namespace CMYKCube.Tests
 
 		public Stubs()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-
+			int port = FreePort();
 			server = Process.Start(new ProcessStartInfo("python3", $"\"{Root}/stubs/server.py\" {port}") { UseShellExecute = false, RedirectStandardOutput = true });
 			server.OutputDataReceived += (s, e) => { lock (printed) if (e.Data != null) printed.Add(e.Data); };
 			server.BeginOutputReadLine();
@@ -51,6 +47,15 @@ namespace CMYKCube.Tests
 					placed.Add(Path.Combine(dir, name + ".exe"));
 					Process.Start("ln", $"-sf \"{Root}/stubs/{name}.py\" \"{placed.Last()}\"").WaitForExit();
 				}
+		}
+
+		public static int FreePort()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
 		}
 
 		// The first line holding the text that the server printed since ClearPrinted.

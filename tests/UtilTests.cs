@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using CommonUtil;
@@ -15,10 +14,7 @@ namespace CMYKCube.Tests
 		// Answers one request with the given status and a body that echoes its method, AccessToken-P and body.
 		static string Echo(int status, Func<string, string> call)
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			string url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-			probe.Stop();
+			string url = $"http://127.0.0.1:{Stubs.FreePort()}/";
 
 			var listener = new HttpListener();
 			listener.Prefixes.Add(url);
