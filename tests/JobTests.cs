@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -179,6 +182,36 @@ namespace CMYKCube.Tests
 			Assert.Equal("partner1+c001", Reflect.Field<Config>(main, "conf").customerId);
 			Assert.NotNull(Reflect.Field<Thread>(main, "thCollect"));
 			WaitForLog("프린터 메타 수집 0건 종료");
+		}
+
+		[Fact]
+		public void Load_without_range_and_customer_asks_for_both_and_starts_one_scan_and_one_collection()
+		{
+			Main(null);
+			// Port 6210 is left to the programs that the other tests start.
+			Reflect.SetField(main, "listener", new TcpListener(IPAddress.Loopback, 0));
+			using (var person = new Person(("ScanForm", form =>
+			{
+				Reflect.SetText(form, "txtIpStart", "10.0.0.1");
+				Reflect.SetText(form, "txtIpEnd", "10.0.0.5");
+				Reflect.Click(form, "btnOk_Click");
+			}), ("CustomerSettingForm", form =>
+			{
+				Reflect.Field<ComboBox>(form, "cbCustomer").SelectedIndex = 0;
+				Reflect.Click(form, "btnOk_Click");
+			})))
+			{
+				Reflect.Click(main, "MainForm_Load");
+				WaitForLog("프린터 스캔 종료");
+				WaitForLog("건 종료");
+				var settle = Stopwatch.StartNew();
+				Stubs.Until(() => settle.Elapsed.TotalSeconds > 2);
+				Assert.Equal(new[] { "프린터를 스캔할 IP 범위를 지정해야 합니다." }, person.Said);
+			}
+
+			string log = Reflect.Field<TextBox>(main, "txtLog").Text;
+			Assert.Equal(1, log.Split(new[] { "프린터 스캔 시작" }, StringSplitOptions.None).Length - 1);
+			Assert.Equal(1, log.Split(new[] { "건 종료" }, StringSplitOptions.None).Length - 1);
 		}
 
 		[Fact]

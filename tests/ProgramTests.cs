@@ -20,11 +20,12 @@ namespace CMYKCube.Tests
 		}
 
 		// Saves what a partner signed in with the token has set up, so that the window asks nothing at load.
+		// The programs scan for customer c002: the in-process tests count what c001 has, in any order.
 		static void SignedIn(string token = null)
 		{
 			var login = new requests.Login { id = "partner1", password = "pass1" };
 			token = token ?? JsonConvert.DeserializeObject<responses.Login>(HttpUtil.Post(Constants.Host + "/login", login)).accessToken;
-			new Config { partnerId = "partner1", accessToken = token, customerId = "partner1+c001", ipStart = "10.0.0.1", ipEnd = "10.0.0.12" }.Save();
+			new Config { partnerId = "partner1", accessToken = token, customerId = "partner1+c002", ipStart = "10.0.0.1", ipEnd = "10.0.0.12" }.Save();
 		}
 
 		[Fact]
@@ -47,6 +48,22 @@ namespace CMYKCube.Tests
 			Stubs.Until(() => File.Exists(Stubs.Bin + "updater.log"));
 			Assert.Contains("Updater.exe stand-in ran", File.ReadAllText(Stubs.Bin + "updater.log"));
 			stubs.WaitFor("GET /update/updater");
+		}
+
+		[Fact]
+		public void An_unreachable_update_server_does_not_stop_the_start()
+		{
+			SignedIn();
+			string updateHost = Constants.UpdateHost;
+			Constants.UpdateHost = $"http://127.0.0.1:{Stubs.FreePort()}";
+			try
+			{
+				Assert.Equal(new[] { "main" }, stubs.Run("CMYKCube.Tests.exe", "exit", out int exitCode));
+			}
+			finally
+			{
+				Constants.UpdateHost = updateHost;
+			}
 		}
 
 		[Fact]

@@ -42,7 +42,7 @@ namespace CMYKCube
 			{
 				this.Invoke(new MethodInvoker(() =>
 				{
-					int lastNewLine = txtLog.Text.LastIndexOf("\r\n") + 2;
+					int lastNewLine = txtLog.Text.TrimEnd().LastIndexOf("\r\n") + 2;
 					if (lastNewLine < txtLog.Text.Length)
 					{
 						txtLog.Text = txtLog.Text.Substring(lastNewLine);
@@ -180,7 +180,7 @@ namespace CMYKCube
 							{
 								foreach (MonitoringPrinter server in serverList)
 								{
-									if (printer.serialNo.Trim() == server.serialNo.Trim() || printer.serialNo == "")
+									if ((printer.serialNo ?? "").Trim() == (server.serialNo ?? "").Trim() || string.IsNullOrEmpty(printer.serialNo))
 									{
 										removeList.Add(printer);
 										break;
@@ -270,13 +270,13 @@ namespace CMYKCube
 				conf = Config.Load();
 			}
 
-			if (!string.IsNullOrEmpty(conf.customerId))
+			if (!string.IsNullOrEmpty(conf.customerId) && thCollect == null)
 			{
 				thCollect = new Thread(doCollect);
 				thCollect.Start();
 			}
 
-			if (!string.IsNullOrEmpty(conf.ipStart))
+			if (!string.IsNullOrEmpty(conf.ipStart) && thScan == null)
 			{
 				thScan = new Thread(doScan);
 				thScan.Start();
@@ -298,9 +298,10 @@ namespace CMYKCube
 				Byte[] bytes = new Byte[1024];
 				while (true)
 				{
+					TcpClient client = null;
 					try
 					{
-						TcpClient client = listener.AcceptTcpClient();
+						client = listener.AcceptTcpClient();
 						NetworkStream stream = client.GetStream();
 						int i;
 						while ((i = stream.Read(bytes, 0, bytes.Length)) != 0)
@@ -316,6 +317,10 @@ namespace CMYKCube
 					}
 					catch
 					{ }
+					finally
+					{
+						client?.Close();
+					}
 				}
 			});
 			thServer.Start();
@@ -404,7 +409,7 @@ namespace CMYKCube
 				dlg.ShowDialog();
 				conf = Config.Load();
 
-				if (conf.customerId == "" || conf.customerId == conf.partnerId + "+")
+				if (string.IsNullOrEmpty(conf.customerId) || conf.customerId == conf.partnerId + "+")
 				{
 					MessageBox.Show("고객 설정이 필요합니다.");
 				}

@@ -163,7 +163,16 @@ namespace CMYKCube
             }
 
             WebClient client = new WebClient();
-            string version = client.DownloadString(Constants.UpdateHost + "/update/version");
+            string version;
+            try
+            {
+                version = client.DownloadString(Constants.UpdateHost + "/update/version");
+            }
+            catch (WebException)
+            {
+                // The update server can't be reached: start the version that is here.
+                version = null;
+            }
             try
             {
                 Constants.AppVersion = File.ReadAllText(Constants.ConfigPath + @"\version.txt");
@@ -174,7 +183,7 @@ namespace CMYKCube
             }
             Constants.AppVersion = Constants.AppVersion.Trim();
 
-            if (version.Trim() != Constants.AppVersion)
+            if (version != null && version.Trim() != Constants.AppVersion)
             {
                 return true;
             }
