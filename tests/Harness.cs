@@ -91,14 +91,19 @@ namespace CMYKCube.Tests
 			start.EnvironmentVariables["CMYKCUBE_UPDATE_HOST"] = Constants.UpdateHost;
 			start.EnvironmentVariables["XDG_CONFIG_HOME"] = ConfigHome;
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process process = Process.Start(start))
-			{
-				var output = process.StandardOutput.ReadToEndAsync();
-				if (!process.WaitForExit(60000))
-					process.Kill();
-				exitCode = process.ExitCode;
-				return output.Result.Split('\n').Where(l => l.StartsWith("> ")).Select(l => l.Substring(2)).ToArray();
-			}
+			for (int attempt = 1; ; attempt++)
+				using (Process process = Process.Start(start))
+				{
+					var output = process.StandardOutput.ReadToEndAsync();
+					if (!process.WaitForExit(60000))
+						process.Kill();
+					exitCode = process.ExitCode;
+					// Mono now and then aborts (134) on a SIGSEGV in its own native code, in a run or two of
+					// a hundred here: that run is started once more. The program's own faults exit with 1.
+					if (exitCode == 134 && attempt == 1)
+						continue;
+					return output.Result.Split('\n').Where(l => l.StartsWith("> ")).Select(l => l.Substring(2)).ToArray();
+				}
 		}
 
 		public void Dispose()
