@@ -20,8 +20,8 @@ case "${1:-test}" in
     xvfb-run -a -s "-screen 0 1024x768x24" dotnet test CMYKCube.slnx ;;
   start)
     shift
-    dotnet build 001_CMYKCube -c Release -v q -nologo
-    out=001_CMYKCube/bin/Release/net48
+    dotnet build CMYKCube -c Release -v q -nologo
+    out=CMYKCube/bin/Release/net48
     for stub in scanner collector; do ln -sf "$PWD/stubs/$stub.py" "$out/$stub.exe"; done
     port=${CMYKCUBE_STUB_PORT:-18080}
     python3 stubs/server.py "$port" &
