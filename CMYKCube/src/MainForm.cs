@@ -138,7 +138,7 @@ namespace CMYKCube
 						data.partnerId = partnerId;
 						data.customerId = customerId;
 					}
-					response = HttpUtil.Post(Constants.Host + "/monitoring/data", null, list);
+					HttpUtil.Post(Constants.Host + "/monitoring/data", null, list);
 					Log(string.Format("프린터 메타 수집 {0}건 종료", list.Count));
 				}
 			}
@@ -245,7 +245,7 @@ namespace CMYKCube
                 HttpUtil.DefaultHeader["AccessToken-P"] = conf.accessToken;
                 try
                 {
-                    string response = HttpUtil.Post(Constants.Host + "/ping", app);
+                    HttpUtil.Post(Constants.Host + "/ping", app);
                 }
                 catch
                 { }
@@ -375,7 +375,7 @@ namespace CMYKCube
 					try {
 						conf = Config.Load();
 						dlg.Printer.customerId = conf.customerId;
-						string response = HttpUtil.Post(Constants.Host + "/monitoring/printers", null, dlg.Printer);
+						HttpUtil.Post(Constants.Host + "/monitoring/printers", null, dlg.Printer);
 						MessageBox.Show("추가 되었습니다.");
 					}
 					catch (Exception ex)

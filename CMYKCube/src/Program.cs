@@ -109,7 +109,7 @@ namespace CMYKCube
                         HttpUtil.DefaultHeader["AccessToken-P"] = conf.accessToken;
                         try
                         {
-                            string response = HttpUtil.Post(Constants.Host + "/ping", app);
+                            HttpUtil.Post(Constants.Host + "/ping", app);
                         }
                         catch
                         {
