@@ -5,7 +5,7 @@ using Xunit;
 
 namespace CMYKCube.Tests
 {
-	// The jobs that start with Program.Main, each in a process of its own, as the program is started.
+	// What starts with Program.Main, each in a process of its own, as the program is started.
 	[Collection("stubs")]
 	public class ProgramTests
 	{

@@ -15,15 +15,15 @@ using Xunit;
 
 namespace CMYKCube.Tests
 {
-	// The jobs of the main window, through its own handlers and workers, against the stand-in server.
+	// The login and the main window, through their own handlers and workers, against the stand-in server.
 	// The workers that a test starts sleep on till the process ends.
 	[Collection("stubs")]
-	public class JobTests
+	public class FormTests
 	{
 		readonly Stubs stubs;
 		MainForm main;
 
-		public JobTests(Stubs stubs)
+		public FormTests(Stubs stubs)
 		{
 			this.stubs = stubs;
 			File.Delete(Path.Combine(Constants.ConfigPath, "config.json"));
@@ -161,7 +161,7 @@ namespace CMYKCube.Tests
 		}
 
 		[Fact]
-		public void Customer_setting_asks_again_for_an_empty_customer_and_the_running_jobs_take_the_new_one()
+		public void Customer_setting_asks_again_for_an_empty_customer_and_the_collection_starts_for_the_new_one()
 		{
 			Main("partner1+c002");
 			var selected = new List<string>();
