@@ -311,9 +311,6 @@ namespace CMYKCube
 								Show();
 							}));
 						}
-
-						stream.Close();
-						client.Close();
 					}
 					catch
 					{ }
